@@ -1,6 +1,6 @@
 using Microsoft.SPOT;
 using System.IO.Ports;
-using Microtoolskit.Hardware.Displays;
+using ToolBoxes;
 using System.Threading;
 
 namespace TestNetduinoELCD_162

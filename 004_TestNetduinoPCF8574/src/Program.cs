@@ -11,7 +11,7 @@ namespace TestNetduinoPCF8574
             const short interval = 100;
             byte val = 0xFE;
 
-            var Exp = new Microtoolskit.Hardware.IO.PCF8574(slaveAddress, interval);
+            var Exp = new ToolBoxes.PCF8574(slaveAddress, interval);
             Exp.Write(val);
             Thread.Sleep(500);
             while (true)

@@ -1,6 +1,5 @@
 using System.Threading;
 using Microsoft.SPOT;
-using Microtoolskit.Primitives;
 using Microtoolskit.Hardware.Sensors;
 
 namespace TestNetduinoTMP102

@@ -1,5 +1,5 @@
 using System.IO.Ports;
-using Microtoolskit.Hardware.Displays;
+using ToolBoxes;
 using Microtoolskit.Hardware.Sensors;
 
 namespace Incubateur

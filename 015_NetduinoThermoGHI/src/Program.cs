@@ -2,7 +2,7 @@ using System.Threading;
 using System.IO.Ports;
 using Microsoft.SPOT; // for debug.print()
 using Microsoft.SPOT.Hardware;
-using Microtoolskit.Hardware.Displays;
+using ToolBoxes;
 
 namespace NetduinoThermoGHI
 {

@@ -5,7 +5,7 @@ using Microsoft.SPOT;
 using Microsoft.SPOT.Hardware;
 using Microtoolskit.Hardware;
 using Microtoolskit.Hardware.Sensors;
-using Microtoolskit.Hardware.Displays;
+using ToolBoxes;
 
 namespace MesureAngle
 {

@@ -19,8 +19,8 @@ namespace TestNetduinoI2CLEDBP
             short cycleLectureBoutons = 200;
 
             // Initialise composant en I2C
-            Microtoolskit.Hardware.IO.PCF8574 i2cLEDBP  = new Microtoolskit.Hardware.IO.PCF8574(addresseI2CLEDBP, cyclePortLEDBP);
-            Microtoolskit.Hardware.IO.PCF8574 i2cBP_BP  = new Microtoolskit.Hardware.IO.PCF8574(addresseI2CBP_BP, cycleLectureBoutons);
+            ToolBoxes.PCF8574 i2cLEDBP  = new ToolBoxes.PCF8574(addresseI2CLEDBP, cyclePortLEDBP);
+            ToolBoxes.PCF8574 i2cBP_BP  = new ToolBoxes.PCF8574(addresseI2CBP_BP, cycleLectureBoutons);
 
 
             // Eteint toutes les LED

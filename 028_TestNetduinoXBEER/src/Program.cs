@@ -10,7 +10,7 @@ namespace TestNetduinoXBEE_R
         public static void Main()
         {
             SerialPort comX = new SerialPort(SerialPorts.COM1, 9600, Parity.None, 8, StopBits.One);
-            Microtoolskit.Hardware.Displays.ELCD162 display = new Microtoolskit.Hardware.Displays.ELCD162("COM2", 19200, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One);
+            ToolBoxes.ELCD162 display = new ToolBoxes.ELCD162("COM2", 19200, System.IO.Ports.Parity.None, 8, System.IO.Ports.StopBits.One);
 
             byte[] inBuffer = new byte[6];
 	    int index;

@@ -1,7 +1,7 @@
 using System.Threading;
 using Microsoft.SPOT;
 
-using Microtoolskit.Hardware.IO;
+using ToolBoxes;
 
 
 

@@ -19,7 +19,7 @@ namespace ToolBoxes
         /// </summary>
         /// <param name="I2C_Add_7bits">Adresse I2C de l'esclave sur 7bits</param>
         /// <param name="FreqBusI2C">Fréquence en KHz du Bus I2C</param>
-        public PCF8574(ushort I2C_Add_7bits, ushort FreqBusI2C)
+        public PCF8574(ushort I2C_Add_7bits, int FreqBusI2C)
         {
             // The address must be the 7-bit form (for example 0x20, not 0x40), and the frequency
             // is in kHz.
@@ -31,7 +31,7 @@ namespace ToolBoxes
         /// </summary>
         /// <param name="I2C_Add_7bits">Adresse I2C de l'esclave sur 7bits</param>
         /// <param name="FreqBusI2C">Fréquence en KHz du Bus I2C</param>
-        public PCF8574(byte I2C_Add_7bits, ushort FreqBusI2C)
+        public PCF8574(byte I2C_Add_7bits, int FreqBusI2C)
         {
             // Widens the byte address so both constructors build the same configuration.
             Config = new Microsoft.SPOT.Hardware.I2CDevice.Configuration((ushort)I2C_Add_7bits, FreqBusI2C);
