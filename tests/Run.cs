@@ -127,8 +127,8 @@ namespace Tests
             }) { IsBackground = true }.Start();
         }
 
-        /// <summary>Waits for the bytes (as Latin-1 text) after those already seen.</summary>
-        public void Expect(string bytes, int seconds = 10)
+        /// <summary>Waits for the bytes (as Latin-1 text) after those already seen; returns those up to their end.</summary>
+        public string Expect(string bytes, int seconds = 10)
         {
             var deadline = DateTime.Now.AddSeconds(seconds);
             lock (received)
@@ -137,7 +137,9 @@ namespace Tests
                 while ((at = received.ToString().IndexOf(bytes, seen, StringComparison.Ordinal)) < 0)
                     if (!Monitor.Wait(received, deadline - DateTime.Now > TimeSpan.Zero ? deadline - DateTime.Now : TimeSpan.Zero))
                         Assert.Fail("'" + bytes + "' not received; received: " + received.ToString(seen, received.Length - seen));
+                string got = received.ToString(seen, at + bytes.Length - seen);
                 seen = at + bytes.Length;
+                return got;
             }
         }
 
