@@ -170,19 +170,17 @@ namespace Microsoft.SPOT.Hardware
     {
         public class Configuration
         {
-            public readonly ushort Address;
-            public readonly int ClockRateKhz;
+            internal readonly ushort Address;
 
             public Configuration(ushort address, int clockRateKhz)
             {
                 Address = address;
-                ClockRateKhz = clockRateKhz;
             }
         }
 
         public class I2CTransaction
         {
-            public readonly byte[] Buffer;
+            internal readonly byte[] Buffer;
             internal readonly bool IsRead;
 
             internal I2CTransaction(byte[] buffer, bool isRead)

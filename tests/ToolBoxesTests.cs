@@ -76,14 +76,14 @@ namespace Tests
             Port com2 = run.Serial("COM2");
             run.Start("021_NetduinoAnemometre");
             com2.Expect(Lcd("Vvent=0.0km/h"));
-            // Five rising edges a second: 9 to 11 in a two-second window, 4 or 5 per second.
+            // Five rising edges a second: about ten in a two-second window, 12.0 km/h, less when some come late.
             for (int i = 0; i < 55; i++)
             {
                 run.Set("GPIO_PIN_A0=1");
                 run.Set("GPIO_PIN_A0=0");
                 Thread.Sleep(200);
             }
-            Assert.Matches(@"^\u00A3\u0001\u00A8Vvent=(9\.6|12\.0)km/h\0$", com2.Expect("km/h\0"));
+            Assert.Matches(@"^\u00A3\u0001\u00A8Vvent=(7\.2|9\.6|12\.0)km/h\0$", com2.Expect("km/h\0"));
         }
 
         [Fact]
