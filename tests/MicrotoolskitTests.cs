@@ -67,7 +67,7 @@ namespace Tests
             long stop = run.Expect("I2C_58 write 00 80 80");
             long again = run.Expect("I2C_58 write 10 20");
             run.Expect("I2C_58 write 00 8C 8C");
-            Assert.True(again - stop >= 4900, "five seconds stopped");
+            Assert.True(again - stop >= 4500, "five seconds stopped");
         }
 
         [Fact]

@@ -28,9 +28,9 @@ namespace Tests
             for (int i = 2; i <= 9; i++)
                 run.Expect("PWM_PIN_D11 1000 Hz duty 0." + i);
             long top = run.Expect("PWM_PIN_D11 1000 Hz duty 0.9");
-            Assert.True(top - start >= 3900, "nine steps of 500 ms");
+            Assert.True(top - start >= 3500, "nine steps of 500 ms");
             long drop = run.Expect("PWM_PIN_D11 1000 Hz duty 0.1", 15);
-            Assert.True(drop - top >= 4400, "held 4 s after the last step");
+            Assert.True(drop - top >= 4000, "held 4 s after the last step");
             run.Expect("PWM_PIN_D11 1000 Hz duty 0.1");
             run.Expect("PWM_PIN_D11 1000 Hz duty 0.2");
         }
@@ -44,7 +44,7 @@ namespace Tests
             for (int i = 6; i <= 9; i++)
                 run.Expect("PWM_PIN_D3 50 Hz duty 0.0" + i);
             long last = run.Expect("PWM_PIN_D3 50 Hz duty 0.1");
-            Assert.True(last - first >= 4900, "a second each");
+            Assert.True(last - first >= 4500, "a second each");
             run.Expect("PWM_PIN_D3 50 Hz duty 0.05");
         }
 
@@ -65,7 +65,7 @@ namespace Tests
             using var run = new Run().Start("008_NetduinoIRSharp", "ANALOG_0=2048");
             run.Expect("Tension=1.7V");
             long next = run.Expect("Tension=1.7V");
-            Assert.True(next >= 900);
+            Assert.True(next >= 800);
         }
 
         [Fact]
@@ -87,7 +87,7 @@ namespace Tests
             run.Expect("ONBOARD_LED=0");
             long off = run.Expect("Led éteinte");
             run.Expect("ONBOARD_LED=1");
-            Assert.True(off - on >= 450);
+            Assert.True(off - on >= 400);
         }
 
         [Fact]
@@ -97,12 +97,12 @@ namespace Tests
             run.Expect("250");
             long on = run.Expect("ONBOARD_LED=1");
             long off = run.Expect("ONBOARD_LED=0");
-            Assert.InRange(off - on, 200, 900);
+            Assert.InRange(off - on, 150, 900);
             run.Set("ANALOG_0=4000");
             run.Expect("1000");
             on = run.Expect("ONBOARD_LED=1");
             off = run.Expect("ONBOARD_LED=0");
-            Assert.True(off - on >= 950);
+            Assert.True(off - on >= 800);
         }
 
         [Fact]

@@ -37,8 +37,13 @@ namespace Tests
         {
             string dll = Path.Combine(Root, name, "bin", Output.Parent.Name, Output.Name, name + ".dll");
             program = Begin("dotnet", "exec " + dll, inputs);
-            program.OutputDataReceived += (sender, e) => { if (e.Data != null) lines.Add((e.Data, clock.ElapsedMilliseconds)); };
-            program.BeginOutputReadLine();
+            // A thread of its own, so that each line is timed when it comes.
+            new Thread(() =>
+            {
+                string line;
+                while ((line = program.StandardOutput.ReadLine()) != null)
+                    lines.Add((line, clock.ElapsedMilliseconds));
+            }) { IsBackground = true }.Start();
             return this;
         }
 
