@@ -106,8 +106,9 @@ namespace Tests
             Port com2 = run.Serial("COM2");
             run.Start("028_TestNetduinoXBEER");
             com2.Expect("\u00A3\u000C");
-            com1.Send("123\n");
+            com1.Send("123\n45\n");
             com2.Expect(Lcd("123"));
+            com2.Expect(Lcd("45"));
             com1.Send("1234567\n");
             com2.Expect(Lcd("12345"));
             com1.Send("42\n");

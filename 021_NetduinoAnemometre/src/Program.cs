@@ -50,13 +50,12 @@ namespace NetduinoAnemometre
 
         static private void SaveandRazCounter(object RazCount)
         {
-            Counter_1 = Counter;
-            Counter = (uint)RazCount;
+            Counter_1 = Interlocked.Exchange(ref Counter, (uint)RazCount);
         }
 
         static private void measureFreq(uint port, uint state, DateTime time)
         {
-            Counter++;
+            Interlocked.Increment(ref Counter);
         }
 
     }

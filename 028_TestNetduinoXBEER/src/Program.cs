@@ -33,8 +33,8 @@ namespace TestNetduinoXBEE_R
                 do
                 {
                     // Read blocks until a byte arrives; the inner loop then drains whatever is
-                    // already queued, so one pass can end mid-message with completeMessage still
-                    // false.
+                    // already queued up to the line feed, so one pass can end mid-message with
+                    // completeMessage still false.
                     comX.Read(inBuffer,index,1);
                     if (inBuffer[index] != 10)
                     {
@@ -49,7 +49,7 @@ namespace TestNetduinoXBEE_R
                         index = 0;
                         completeMessage = true;
                     }
-                } while (comX.BytesToRead > 0);
+                } while (!completeMessage && comX.BytesToRead > 0);
 
                 if (completeMessage)
                 {
