@@ -14,7 +14,7 @@ namespace NetduinoMCP3424
             MCP342x Mcp342Ic = new MCP342x(104, 100);
             Mcp342Ic.CHannel = MCP342x.Channel.CH2;
             // Power of two of the channel's enum value, printed as the channel.
-            double Vref = Math.Pow(2.0, (int)Mcp342Ic.CHannel);
+            double channel = Math.Pow(2.0, (int)Mcp342Ic.CHannel);
 
             Mcp342Ic.Resolution = MCP342x.SampleRate.SR14_bits;
             // Bit count derived from the enum value, twelve plus two per step, so a value of 1
@@ -23,11 +23,11 @@ namespace NetduinoMCP3424
 
             Mcp342Ic.Gain = MCP342x.PGA_Gain.PGA4;
             // Gain as two raised to the enum value; a value of 2 gives 4.
-            double PGainHelp = Math.Pow(2.0, (int)Mcp342Ic.Gain);
+            double gain = Math.Pow(2.0, (int)Mcp342Ic.Gain);
 
             while (true)
             {
-                Debug.Print("Continuous on channel " + Vref + " Gain: " + PGainHelp + " Resolution: " + resolution);
+                Debug.Print("Continuous on channel " + channel + " Gain: " + gain + " Resolution: " + resolution);
                 Debug.Print("Tension = " + Mcp342Ic.ReadVolts().ToString("F2"));
                 Thread.Sleep(1000);
             }
