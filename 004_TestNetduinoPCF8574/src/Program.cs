@@ -8,10 +8,10 @@ namespace TestNetduinoPCF8574
         public static void Main()
         {
             byte slaveAddress = 0x38;
-            const short interval = 100;
+            const short clockRateKhz = 100;
             byte val = 0xFE;
 
-            var Exp = new ToolBoxes.PCF8574(slaveAddress, interval);
+            var Exp = new ToolBoxes.PCF8574(slaveAddress, clockRateKhz);
             Exp.Write(val);
             Thread.Sleep(500);
             while (true)

@@ -12,15 +12,15 @@ namespace TestNetduinoI2CLEDBP
             //PCF8574 (1 1 1) -> Lecture Sollicitations Utilisateur
             ushort addresseI2CBP_BP   = 0x3F;
 
-            // Period d'envoi messages I2C
-            short cyclePortLEDBP = 100;
+            // Fréquence en KHz du bus I2C des LED
+            short freqBusLEDBP = 100;
 
-            // Periode de lecture des boutons poussoirs
-            short cycleLectureBoutons = 200;
+            // Fréquence en KHz du bus I2C des boutons poussoirs
+            short freqBusBP_BP = 200;
 
             // Initialise composant en I2C
-            ToolBoxes.PCF8574 i2cLEDBP  = new ToolBoxes.PCF8574(addresseI2CLEDBP, cyclePortLEDBP);
-            ToolBoxes.PCF8574 i2cBP_BP  = new ToolBoxes.PCF8574(addresseI2CBP_BP, cycleLectureBoutons);
+            ToolBoxes.PCF8574 i2cLEDBP  = new ToolBoxes.PCF8574(addresseI2CLEDBP, freqBusLEDBP);
+            ToolBoxes.PCF8574 i2cBP_BP  = new ToolBoxes.PCF8574(addresseI2CBP_BP, freqBusBP_BP);
 
 
             // Eteint toutes les LED
