@@ -38,7 +38,7 @@ namespace NetduinoAnemometre
                 mesure_Vent.DisableInterrupt();
                 // Integer division runs before scaling: 11 pulses in a 2 s window gives 11/2 = 5,
                 // then 2.4 * 5 = 12.0 km/h, so the shown speed moves in 2.4 km/h steps.
-                double VvD = 2.4 * ((long)Counter_1/writePeriod);
+                double VvD = 2.4 * (Counter_1/writePeriod);
                 lcd162.ClearScreen();
                 lcd162.PutString("Vvent=" + VvD.ToString("F1") + "km/h");
                 Counter = 0;

@@ -8,7 +8,7 @@ namespace TestNetduinoI2CLCD
         {
             byte i=(byte)('Z'-5);
             ushort address = 100;
-            Microtoolskit.Hardware.Displays.I2CLcd I2CLcd1 = new Microtoolskit.Hardware.Displays.I2CLcd(Microtoolskit.Hardware.Displays.I2CLcd.LcdManufacturer.Netduino, (ushort)address);
+            Microtoolskit.Hardware.Displays.I2CLcd I2CLcd1 = new Microtoolskit.Hardware.Displays.I2CLcd(Microtoolskit.Hardware.Displays.I2CLcd.LcdManufacturer.Netduino, address);
             I2CLcd1.Init();
             I2CLcd1.ClearScreen();
             I2CLcd1.PutString(3,0,"SSI...");
@@ -18,7 +18,7 @@ namespace TestNetduinoI2CLCD
             {
                 // Column is the code minus 81, so codes 85 to 95 land in columns 4 to 14 on the
                 // second row, clear of the greeting's columns 2 to 8.
-                I2CLcd1.PutChar((byte)((int)j-('Z'-9)),1,j);
+                I2CLcd1.PutChar((byte)(j-('Z'-9)),1,j);
             }
             while(true)
             {

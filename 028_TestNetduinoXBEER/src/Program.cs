@@ -83,7 +83,7 @@ namespace TestNetduinoXBEE_R
         static void Clear_Buffer(byte[] inBuffer)
         {
             for (int i = 0; i < inBuffer.Length; i++)
-                inBuffer[i] = (new byte());
+                inBuffer[i] = 0;
         }
     }
 }
